@@ -1,0 +1,85 @@
+using System.Text.Json.Serialization;
+using TallyConnector.Core.Models;
+using TallyConnector.Core.Models.Masters;
+using TallyConnector.Core.Models.Masters.CostCenter;
+using TallyConnector.Core.Models.Masters.Inventory;
+using TallyConnector.Core.Models.Masters.Payroll;
+
+namespace TallyConnector.Core.Extensions
+{
+    /// <summary>
+    /// Json Serializer Context
+    /// </summary>
+    [JsonSourceGenerationOptions(PropertyNamingPolicy = JsonKnownNamingPolicy.CamelCase)]
+    [JsonSerializable(typeof(BaseCompany))]
+    [JsonSerializable(typeof(BaseCompany[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<BaseCompany>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<BaseCompany>))]
+    [JsonSerializable(typeof(Company))]
+    [JsonSerializable(typeof(Company[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Company>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Company>))]
+    [JsonSerializable(typeof(Currency))]
+    [JsonSerializable(typeof(Currency[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Currency>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Currency>))]
+    [JsonSerializable(typeof(Group))]
+    [JsonSerializable(typeof(Group[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Group>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Group>))]
+    [JsonSerializable(typeof(Ledger))]
+    [JsonSerializable(typeof(Ledger[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Ledger>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Ledger>))]
+    [JsonSerializable(typeof(CostCategory))]
+    [JsonSerializable(typeof(CostCategory[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<CostCategory>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<CostCategory>))]
+    [JsonSerializable(typeof(CostCentre))]
+    [JsonSerializable(typeof(CostCentre[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<CostCentre>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<CostCentre>))]
+    [JsonSerializable(typeof(VoucherType))]
+    [JsonSerializable(typeof(VoucherType[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<VoucherType>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<VoucherType>))]
+    [JsonSerializable(typeof(Voucher))]
+    [JsonSerializable(typeof(Voucher[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Voucher>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Voucher>))]
+    [JsonSerializable(typeof(Unit))]
+    [JsonSerializable(typeof(Unit[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Unit>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Unit>))]
+    [JsonSerializable(typeof(Godown))]
+    [JsonSerializable(typeof(Godown[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Godown>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Godown>))]
+    [JsonSerializable(typeof(StockCategory))]
+    [JsonSerializable(typeof(StockCategory[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<StockCategory>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<StockCategory>))]
+    [JsonSerializable(typeof(StockGroup))]
+    [JsonSerializable(typeof(StockGroup[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<StockGroup>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<StockGroup>))]
+    [JsonSerializable(typeof(StockItem))]
+    [JsonSerializable(typeof(StockItem[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<StockItem>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<StockItem>))]
+    [JsonSerializable(typeof(AttendanceType))]
+    [JsonSerializable(typeof(AttendanceType[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<AttendanceType>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<AttendanceType>))]
+    [JsonSerializable(typeof(EmployeeGroup[]))]
+    [JsonSerializable(typeof(EmployeeGroup[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<EmployeeGroup>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<EmployeeGroup>))]
+    [JsonSerializable(typeof(Employee))]
+    [JsonSerializable(typeof(Employee[]))]
+    [JsonSerializable(typeof(System.Collections.Generic.List<Employee>))]
+    [JsonSerializable(typeof(System.Collections.Generic.IEnumerable<Employee>))]
+    internal partial class JsonContext : JsonSerializerContext
+    {
+    }
+}
