@@ -20,7 +20,6 @@ using TallyConnector.Core.Cloud;
 using TallyConnector.Core.Store;
 using TallyConnector.Core.Tally;
 using TallyConnector.Core.Update;
-using static TallyConnector.Core.Cloud.CloudJson;
 using static TallyConnector.Core.Store.LocalStore;
 
 namespace TallyConnector.Core;
@@ -385,9 +384,9 @@ public sealed class Engine
                 var manifest = askedFor != null || !DateTimeOffset.TryParse(s?.ManifestCheckedAt, out var done)
                     || DateTimeOffset.UtcNow - done >= TimeSpan.FromHours(ManifestCheckEveryHours) ? new ManifestCheck(true, askedFor) : null;
                 // Status lines arrive through the lambda and progress through hb;
-                // History.Everything on a re-read, History.Recent otherwise.
+                // History.All on a re-read, History.Incremental otherwise.
                 var got = await LocalStore.SyncCompanyAsync(c, Opts, DirForKey(key), l => { SyncLine = l.Trim(); Changed(); }, hb,
-                    reread ? History.Everything : History.Recent, manifest: manifest);
+                    reread ? History.All : History.Incremental, check: manifest);
                 // A successful read clears the company's last error.
                 SetCompanyFlag(key, null);
                 // The check time is recorded only when the month-by-month check actually finished,
@@ -502,7 +501,7 @@ public sealed class Engine
     public static bool IsDefaultServer(string? u)
     {
         var host = (u ?? "").Trim().TrimEnd('/');
-        return string.Equals(host, "https://app.ledgerhub.example/api/v1", StringComparison.OrdinalIgnoreCase)
+        return string.Equals(host, Meta.DefaultServer, StringComparison.OrdinalIgnoreCase)
             || Meta.LegacyServers.Any(x => string.Equals(host, x, StringComparison.OrdinalIgnoreCase));
     }
 

@@ -179,6 +179,15 @@ namespace TallyConnector.Core.Cloud {
             return o;
         }
 
+        /// <summary>
+        /// The link route of older servers: with a token scoped to the company, asks for its
+        /// connector for this device. Answers in the fields /tally/link-company does.
+        /// </summary>
+        public static async Task<(string connectorId, string apiKey, bool reused)> ConnectorForAsync(string server, string scopedToken, string companyName, string deviceName) {
+            var r = await CallAsync(server, "/tally/connector", "POST", O(("companyName", companyName), ("deviceName", deviceName)), scopedToken);
+            return (r["connectorId"]!.ToString(), r["apiKey"]!.ToString(), (bool?)r["reused"] ?? false);
+        }
+
         // ---------- device pairing ----------
 
         public static Task<JsonNode> StartPairingAsync(string server, string deviceName)

@@ -88,7 +88,7 @@ namespace TallyConnector.Core.Cloud {
         /// Parent and primaryGroup go through Str, which never returns null, so those keys are
         /// always present, at worst as "". The guid is left out when blank.
         /// </summary>
-        public static JsonArray ToGroups(IEnumerable<Group> groups) =>
+        public static JsonArray ToGroups(IEnumerable<Tally.Group> groups) =>
             new JsonArray(groups.Where(g => Str(g.Name).Length > 0).Select(g => (JsonNode)O(
                 ("name", Str(g.Name)), ("parent", Str(g.Parent)), ("primaryGroup", Str(g.PrimaryGroup)), ("guid", Str(g.Guid).Length > 0 ? Str(g.Guid) : null), ("nature", g.Nature), ("isRevenue", g.IsRevenue), ("affectsGrossProfit", g.AffectsGrossProfit), ("isDeemedPositive", g.IsDeemedPositive),
                 ("sortPosition", g.SortPosition))).ToArray());

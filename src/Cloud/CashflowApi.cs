@@ -16,6 +16,9 @@ public sealed class ApiException(int status, string message, JsonNode? body = nu
     /// <summary>HTTP status, or 0 when the call never reached the server.</summary>
     public int Status { get; } = status;
     public JsonNode? Body { get; } = body;
+    /// <summary>A failed call to <paramref name="path"/>: the server's own message when the body has one, else <paramref name="detail"/>.</summary>
+    public ApiException(int status, JsonNode? body, string path, string? detail)
+        : this(status, Detail(body, detail) ?? $"ZenviVo answered {status} on {path}", body) { }
     static string? Detail(JsonNode? body, string? detail)
         => detail ?? (body as JsonObject)?["message"]?.ToString() ?? (body as JsonObject)?["error"]?.ToString() ?? (body is JsonValue v ? v.ToString() : null);
 }

@@ -100,7 +100,7 @@ public sealed class CloudLinks
     /// setting, or the default server when it is empty.
     /// </summary>
     public string Server =>
-        string.IsNullOrEmpty(_engine.Settings.CashflowServer) ? "https://cloud.ledger-sync.example/api/v1" : _engine.Settings.CashflowServer;
+        string.IsNullOrEmpty(_engine.Settings.CashflowServer) ? Meta.DefaultServer : _engine.Settings.CashflowServer;
 
     /// <summary>
     /// Writes every link to links.json after reconciling its key fields. Example: a link with
@@ -661,6 +661,104 @@ public sealed class CloudLinks
         if (!ManifestsAccepted(string.IsNullOrEmpty(link.Server) ? Server : link.Server)) manifests.Clear();
         // The masters are reported by their time only when they are newer than the last upload.
         return new Pending(cm > link.Uploaded.Masters ? cm : 0, months, balances, manifests);
+    }
+
+    /// <summary>How long a 429 holds balances, manifests or the master snapshot back on that server.</summary>
+    static readonly TimeSpan BackOff = TimeSpan.FromMinutes(15);
+
+    /// <summary>
+    /// Sends what PendingFor lists: the masters and their snapshot, then each month's vouchers,
+    /// balances and manifests. Each step is recorded in links.json as it ends, so a pass cut short
+    /// resumes there. Null when the company is not linked or its link was refused.
+    /// </summary>
+    public async Task<UploadResult?> UploadAsync(string key, Action<LocalStore.Progress>? progress = null)
+    {
+        var p = PendingFor(key);
+        if (p == null || !Links.TryGetValue(key, out var link)) return null;
+        var server = string.IsNullOrEmpty(link.Server) ? Server : link.Server;
+        var apiKey = link.ApiKey!;
+        var dir = _engine.DirForKey(key);
+        var masters = LocalStore.ReadJson<Masters>(Path.Combine(dir, "company.json"));
+        List<(string Ym, double Mtime)> balances = p.Balances ?? [], manifests = p.Manifests ?? [];
+        var total = UploadResult.Zero;
+        var done = 0;
+        var steps = (p.Masters > 0 ? 1 : 0) + p.Months.Count + balances.Count + manifests.Count;
+        void Step(string step, string? month = null)
+            => progress?.Invoke(new LocalStore.Progress("upload", done, steps, month, total.Created + total.Updated, step));
+        // A 429 holds that kind back on this server for a while; the pass goes on without it.
+        bool TooMany(ApiException e, Dictionary<string, DateTime> until)
+        {
+            if (e.Status != 429) return false;
+            lock (until) until[server] = DateTime.UtcNow + BackOff;
+            return true;
+        }
+        try
+        {
+            await CashflowApi.CheckKeyAsync(server, apiKey);
+            if (p.Masters > 0 && masters != null)
+            {
+                Step("ledgers");
+                total = total.Add(await CashflowApi.UploadMastersAsync(server, apiKey, masters));
+                try
+                {
+                    foreach (var body in CashflowApi.ToMasterManifests(masters))
+                        if (MasterManifestsAccepted(server)) await CashflowApi.UploadMasterManifestAsync(server, apiKey, body);
+                }
+                catch (ApiException e) when (TooMany(e, _noMasterManifestUntil)) { }
+                link.Uploaded.Masters = p.Masters; done++; Save();
+            }
+            var ctx = UploadContext.From(masters);
+            foreach (var (m, mtime) in p.Months)
+            {
+                Step("vouchers", m);
+                var vouchers = LocalStore.ReadJson<List<Voucher>>(Path.Combine(dir, "vouchers", m + ".json")) ?? [];
+                var info = LocalStore.ReadJson<LocalStore.MonthInfo>(Path.Combine(dir, "months", m + ".json"));
+                total = total.Add(await CashflowApi.UploadVouchersAsync(server, apiKey, vouchers, m, ctx: ctx, info: info));
+                link.Uploaded.Months[m] = mtime; done++; Save();
+            }
+            try
+            {
+                foreach (var (m, mtime) in balances)
+                {
+                    Step("balances", m);
+                    var bal = LocalStore.ReadJson<PeriodBalances>(Path.Combine(dir, "balances", m + ".json"));
+                    if (bal != null)
+                        foreach (var piece in CashflowApi.PeriodPieces(bal)) await CashflowApi.UploadBalancesAsync(server, apiKey, piece);
+                    link.Uploaded.Balances[m] = mtime; done++; Save();
+                }
+            }
+            catch (ApiException e) when (TooMany(e, _noBalancesUntil)) { }
+            try
+            {
+                foreach (var (m, mtime) in manifests)
+                {
+                    Step("manifests", m);
+                    var man = LocalStore.ReadJson<LocalStore.Manifest>(Path.Combine(dir, "manifests", m + ".json"));
+                    if (man != null) await CashflowApi.UploadManifestAsync(server, apiKey, man);
+                    link.Uploaded.Manifests[m] = mtime; done++; Save();
+                }
+            }
+            catch (ApiException e) when (TooMany(e, _noManifestsUntil)) { }
+        }
+        catch (ApiException e) when (e.Status is 401 or 403)
+        {
+            // A dead key: the link stays blocked until the company is connected again.
+            link.Refused = true; link.LastError = e.Message; Save(); _engine.Changed();
+            throw;
+        }
+        catch (Exception e) { link.LastError = e.Message; Save(); throw; }
+        link.LastUploadAt = Now();
+        link.LastResult = new LastResult { Created = total.Created, Updated = total.Updated, Skipped = total.Skipped, Errors = total.Errors.Count };
+        link.LastError = null;
+        Save();
+        if (total.Errors.Count > 0)
+        {
+            var logs = Path.Combine(_engine.Home, "logs");
+            Directory.CreateDirectory(logs);
+            File.WriteAllText(Path.Combine(logs, $"refused-{LocalStore.SafeName(key)}-{DateTime.UtcNow:yyyyMMdd-HHmmss}.json"),
+                new JsonArray(total.Errors.Select(x => x?.DeepClone()).ToArray()).ToJsonString(LocalStore.Json));
+        }
+        return total;
     }
 
     /// <summary>

@@ -7,8 +7,6 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using System.Text.Json;
 using System.Text.Json.Serialization;
-using TallyConnector.Core.Mapping;
-using TallyConnector.Core.Models;
 using TallyConnector.Core.Tally;
 
 namespace TallyConnector.Core.Cloud

@@ -7,9 +7,7 @@
  * without an id stops the whole read with an exception before Masters is built.
  */
 using System.IO;
-using TallyConnector.Core.Bridge;
 using TallyConnector.Core.Cloud;
-using TallyConnector.Core.State;
 
 namespace TallyConnector.Core.Tally;
 

@@ -114,7 +114,7 @@ public sealed record LiveVoucher(string MasterId, XNode Node, Voucher Shaped);
 /// The outcome of one import. Error and TallyVoucherId are nullable, so either may be absent
 /// whatever Ok says.
 /// </summary>
-public sealed record ImportResult(bool Ok, string? Error, string? TallyVoucherId);
+public sealed record ImportResult(bool Ok, string? Error, string? TallyVoucherId = null);
 
 /// One voucher for /import, in Tally's own terms.
 public sealed class WriteVoucher

@@ -12,7 +12,6 @@ using System.Net.Http;
 using System.Security.Cryptography;
 using System.Text.Json.Nodes;
 using TallyConnector.Core.Cloud;
-using TallyConnector.Core.State;
 
 namespace TallyConnector.Core.Update;
 
