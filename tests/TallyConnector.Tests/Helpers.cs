@@ -29,3 +29,67 @@ public static class Net
         return ok();
     }
 }
+
+/// <summary>
+/// A connector home wired to a Tally stand-in on a free port, holding a copy of the sample
+/// company, as the start would join them.
+/// </summary>
+public sealed class Rig : IDisposable
+{
+    public const string SampleKey = "5a1e0c3e-0000-4000-8000-000000000001";
+    public readonly TempHome Home = new();
+    public readonly TempHome Data = new();
+    public readonly int TallyPort = Net.FreePort();
+    public TallyStandIn.TallyServer? Tally;
+    public string CloudServer = $"http://127.0.0.1:{Net.FreePort()}/api/v1";
+
+    public Rig(bool tallyUp = true)
+    {
+        TallyConnector.Core.Store.LocalStore.BalanceDelayMs = 0;
+        CopyDir(Path.Combine(RepoRoot, "stubs", "TallyStandIn", "sample"), Data);
+        if (tallyUp) StartTally();
+    }
+
+    public static string RepoRoot
+    {
+        get
+        {
+            var d = new DirectoryInfo(AppContext.BaseDirectory);
+            while (!Directory.Exists(Path.Combine(d.FullName, "stubs"))) d = d.Parent!;
+            return d.FullName;
+        }
+    }
+
+    public void StartTally() { Tally = new TallyStandIn.TallyServer(Data); Tally.Start(TallyPort); }
+
+    static void CopyDir(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (var d in Directory.GetDirectories(from, "*", SearchOption.AllDirectories)) Directory.CreateDirectory(d.Replace(from, to));
+        foreach (var f in Directory.GetFiles(from, "*", SearchOption.AllDirectories)) File.Copy(f, f.Replace(from, to), true);
+    }
+
+    /// <summary>Opens another company in the stand-in: a copy of the sample under a new name and guid.</summary>
+    public string OpenCopy(string name, string guid)
+    {
+        var dir = Path.Combine(Data, name);
+        CopyDir(Path.Combine(Data.Path, "Sample Traders"), dir);
+        var c = Path.Combine(dir, "Company.xml");
+        File.WriteAllText(c, File.ReadAllText(c).Replace("Sample Traders", name).Replace(SampleKey, guid));
+        return dir;
+    }
+
+    /// <summary>settings.json and links.json, then the engine as the start creates it.</summary>
+    public TallyConnector.Core.Engine Engine(params string[] linked)
+    {
+        File.WriteAllText(Path.Combine(Home, "settings.json"), System.Text.Json.JsonSerializer.Serialize(new { tallyPort = TallyPort, cashflowServer = CloudServer }));
+        var box = new TallyConnector.Core.SecretBox(Home);
+        var links = linked.ToDictionary(k => k, k => new { apiKeyProtected = box.Protect("key-" + k, "connector-key"), server = CloudServer, tallyName = k, tenantId = "t-" + k, tenantName = k });
+        File.WriteAllText(Path.Combine(Home, "links.json"), System.Text.Json.JsonSerializer.Serialize(links));
+        return new TallyConnector.Core.Engine(Home);
+    }
+
+    public string CompanyDir(string key = SampleKey) => Path.Combine(Home, "companies", key);
+
+    public void Dispose() { Tally?.Dispose(); Home.Dispose(); Data.Dispose(); }
+}

@@ -35,7 +35,8 @@ public class StartTests
             Assert.True(second.WaitForExit(20_000));
             Assert.Contains("already running", second.StandardOutput.ReadToEnd());
 
-            var log = () => string.Join("", Directory.GetFiles(Path.Combine(home, "logs")).Select(File.ReadAllText));
+            var logs = Path.Combine(home, "logs");
+            var log = () => Directory.Exists(logs) ? string.Join("", Directory.GetFiles(logs).Select(File.ReadAllText)) : "";
             Assert.True(await Net.Until(() => log().Contains("TallyPrime not reachable")));
             Assert.True(await Net.Until(() => log().Contains("Asked to show")));
 
