@@ -41,13 +41,35 @@ public sealed class Rig : IDisposable
     public readonly TempHome Data = new();
     public readonly int TallyPort = Net.FreePort();
     public TallyStandIn.TallyServer? Tally;
-    public string CloudServer = $"http://127.0.0.1:{Net.FreePort()}/api/v1";
+    public readonly TempHome CloudData = new();
+    public CloudStandIn.CloudServer? Cloud;
+    public readonly string CloudServer;
 
-    public Rig(bool tallyUp = true)
+    /// <param name="cloud">Start the cloud stand-in too (legacy: as an older server).</param>
+    public Rig(bool tallyUp = true, bool cloud = false, bool legacy = false)
     {
         TallyConnector.Core.Store.LocalStore.BalanceDelayMs = 0;
         CopyDir(Path.Combine(RepoRoot, "stubs", "TallyStandIn", "sample"), Data);
         if (tallyUp) StartTally();
+        var port = Net.FreePort();
+        CloudServer = $"http://127.0.0.1:{port}/api/v1";
+        if (!cloud) return;
+        Cloud = new CloudStandIn.CloudServer(CloudData, legacy);
+        Cloud.Start(port);
+    }
+
+    /// <summary>What a phone app or the test does to the cloud stand-in.</summary>
+    public async Task StandIn(string route, object body)
+    {
+        using var http = new HttpClient();
+        (await http.PostAsync(CloudServer + route, new StringContent(System.Text.Json.JsonSerializer.Serialize(body)))).EnsureSuccessStatusCode();
+    }
+
+    public void WriteCloud(string rel, object data)
+    {
+        var f = Path.Combine(CloudData, rel);
+        Directory.CreateDirectory(Path.GetDirectoryName(f)!);
+        File.WriteAllText(f, System.Text.Json.JsonSerializer.Serialize(data));
     }
 
     public static string RepoRoot
@@ -75,7 +97,7 @@ public sealed class Rig : IDisposable
         var dir = Path.Combine(Data, name);
         CopyDir(Path.Combine(Data.Path, "Sample Traders"), dir);
         var c = Path.Combine(dir, "Company.xml");
-        File.WriteAllText(c, File.ReadAllText(c).Replace("Sample Traders", name).Replace(SampleKey, guid));
+        File.WriteAllText(c, File.ReadAllText(c).Replace("Sample Traders", name).Replace(SampleKey, guid).Replace("29ABCDE1234F1Z5", ""));
         return dir;
     }
 
@@ -91,5 +113,5 @@ public sealed class Rig : IDisposable
 
     public string CompanyDir(string key = SampleKey) => Path.Combine(Home, "companies", key);
 
-    public void Dispose() { Tally?.Dispose(); Home.Dispose(); Data.Dispose(); }
+    public void Dispose() { Tally?.Dispose(); Cloud?.Dispose(); Home.Dispose(); Data.Dispose(); CloudData.Dispose(); }
 }
