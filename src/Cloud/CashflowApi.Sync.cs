@@ -90,7 +90,6 @@ namespace TallyConnector.Core.Cloud {
         public static async Task<JsonNode> UploadBalancesAsync(string server, string apiKey, JsonObject piece, CancellationToken ct = default)
             => await CallAsync(server, "/tally/ingest/balances", "POST", piece.ToJsonString(JsonCompact), null, apiKey, 300_000, ct);
 
-
         public static JsonObject ToPeriod(PeriodBalances p) => new JsonObject {
             ["from"] = p.From, ["to"] = p.To,
             ["ledgers"] = new JsonArray(p.Ledgers.Where(l => Str(l.Name).Length > 0).Select(l => (JsonNode)new JsonObject

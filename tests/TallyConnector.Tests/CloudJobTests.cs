@@ -84,6 +84,10 @@ public class CloudJobTests
         Assert.NotEqual(refresh, e.Account.RefreshTokenForTests);
         Assert.Equal(["t-gst", "t-second", "t-view"], (await e.Account.CompaniesAsync(true)).Select(t => t.Id));
         Assert.Equal(["t-gst", "t-second"], (await e.Account.LinkableCompaniesAsync()).Select(t => t.Id));
+        // A sign-in renewed just now is not renewed again by the timer.
+        var renewed = e.Account.RefreshTokenForTests;
+        await e.Account.TickAsync();
+        Assert.Equal(renewed, e.Account.RefreshTokenForTests);
 
         // A refused refresh keeps the file but asks for sign-in.
         await rig.StandIn("/stand-in/fail", new { path = "/auth/refresh", status = 401 });
