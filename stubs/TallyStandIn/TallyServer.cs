@@ -236,7 +236,7 @@ public sealed class TallyServer(string dataDir) : IDisposable
         var ledgers = new HashSet<string>(Load(dir, "Ledger").Elements().Select(NameOf), StringComparer.OrdinalIgnoreCase);
         foreach (var l in obj.Descendants("LEDGERNAME").Select(e => e.Value.Trim()).Concat(obj.Elements("PARTYLEDGERNAME").Select(e => e.Value.Trim())))
             if (l.Length > 0 && !ledgers.Contains(l)) throw new InvalidDataException($"Ledger '{l}' does not exist!");
-        if (!System.Text.RegularExpressions.Regex.IsMatch(Date(obj), @"^\d{8}$")) throw new InvalidDataException("Voucher date is missing.");
+        if (!Regex.IsMatch(Date(obj), @"^\d{8}$")) throw new InvalidDataException("Voucher date is missing.");
         var all = store.Elements().ToList();
         long Max(string tag) => all.Select(v => long.TryParse((string?)v.Element(tag), out var n) ? n : 0).DefaultIfEmpty(0).Max();
         XElement? old = null;
