@@ -263,7 +263,7 @@ public sealed class Account
             throw new AccountException(LastError);
         }
         var access = resp?["accessToken"]?.ToString();
-        if (string.IsNullOrEmpty(access)) throw new AccountException("ZenviVo did not return an access token.");
+        if (string.IsNullOrEmpty(access)) throw new AccountException(LastError = "ZenviVo did not return an access token.");
         var newRefresh = resp?["refreshToken"]?.ToString();
         // When the answer carries a new refresh token it replaces the old one; otherwise the old
         // one is kept.
