@@ -266,7 +266,12 @@ namespace TallyConnector.Core.Cloud {
             // Groups ride in every batch, so their size plus envelope room is reserved in each
             // batch's budget.
             int groupBytes = Encoding.UTF8.GetByteCount(groups.ToJsonString(JsonCompact)) + 200;   // envelope overhead
-            var parts = Batches(ledgers, 2000, overhead: groupBytes);
+            // The first batch also carries the stock, cost, godown and company data, so its budget
+            // reserves their size as well.
+            var extras = new JsonObject(); AddFirstBatch(extras, masters);
+            int firstBytes = Encoding.UTF8.GetByteCount(extras.ToJsonString(JsonCompact));
+            var head = Batches(ledgers, 2000, overhead: groupBytes + firstBytes);
+            var parts = head.Take(1).Concat(Batches(ledgers.Skip(head[0].Count), 2000, overhead: groupBytes)).ToList();
             var total = UploadResult.Zero;
             for (int i = 0; i < parts.Count; i++) {
                 var body = new JsonObject {
@@ -274,14 +279,7 @@ namespace TallyConnector.Core.Cloud {
                     ["ledgers"] = new JsonArray(parts[i].Select(x => (JsonNode)JsonNode.Parse(x.ToJsonString())).ToArray()),
                     ["groups"] = JsonNode.Parse(groups.ToJsonString()), ["groupsComplete"] = groups.Count > 0 };
                 // Stock, cost, godown and company data go only in the first batch.
-                if (i == 0 && masters.StockItems.Count > 0) body["stockItems"] = ToStockItems(masters.StockItems);
-                if (i == 0 && masters.StockGroups.Count + masters.StockCategories.Count + masters.Units.Count > 0) { body["stockGroups"] = ToStockMasters(masters.StockGroups); body["stockCategories"] = ToStockMasters(masters.StockCategories); body["units"] = ToStockMasters(masters.Units); }
-                if (i == 0 && masters.CostCategories != null && masters.CostCentres != null) { body["costCategories"] = ToCostMasters(masters.CostCategories); body["costCentres"] = ToCostMasters(masters.CostCentres); }   // only when both lists were read
-                if (i == 0) { var gds = ToGodowns(masters); if (gds != null) body["godowns"] = gds; }   // only when the godowns were read
-                if (i == 0) body["company"] = O(
-                    ("name", masters.Company.Name), ("gstin", masters.Company.Gstin), ("pan", masters.Company.Pan),
-                    ("address", masters.Company.Address), ("state", masters.Company.State), ("pincode", masters.Company.Pincode),
-                    ("phone", masters.Company.Phone), ("email", masters.Company.Email), ("booksFrom", masters.Company.BooksFrom ?? masters.Company.PeriodFrom), ("costCentresOn", masters.Company.CostCentresOn));
+                if (i == 0) AddFirstBatch(body, masters);
                 var r = await CallAsync(server, "/tally/ingest/ledgers", "POST", body.ToJsonString(JsonCompact), null, apiKey, 180_000, ct);
                 // Results from all batches are added together; an exception from any batch stops
                 // the remaining ones.
@@ -289,6 +287,17 @@ namespace TallyConnector.Core.Cloud {
                 onBatch?.Invoke(i + 1, parts.Count);
             }
             return total;
+        }
+
+        private static void AddFirstBatch(JsonObject body, Masters masters) {
+            if (masters.StockItems.Count > 0) body["stockItems"] = ToStockItems(masters.StockItems);
+            if (masters.StockGroups.Count + masters.StockCategories.Count + masters.Units.Count > 0) { body["stockGroups"] = ToStockMasters(masters.StockGroups); body["stockCategories"] = ToStockMasters(masters.StockCategories); body["units"] = ToStockMasters(masters.Units); }
+            if (masters.CostCategories != null && masters.CostCentres != null) { body["costCategories"] = ToCostMasters(masters.CostCategories); body["costCentres"] = ToCostMasters(masters.CostCentres); }   // only when both lists were read
+            { var gds = ToGodowns(masters); if (gds != null) body["godowns"] = gds; }   // only when the godowns were read
+            body["company"] = O(
+                ("name", masters.Company.Name), ("gstin", masters.Company.Gstin), ("pan", masters.Company.Pan),
+                ("address", masters.Company.Address), ("state", masters.Company.State), ("pincode", masters.Company.Pincode),
+                ("phone", masters.Company.Phone), ("email", masters.Company.Email), ("booksFrom", masters.Company.BooksFrom ?? masters.Company.PeriodFrom), ("costCentresOn", masters.Company.CostCentresOn));
         }
     }
 }
