@@ -105,7 +105,7 @@ namespace TallyConnector.Core.Cloud {
             if (Encoding.UTF8.GetByteCount(whole.ToJsonString(JsonCompact)) <= bytes) return new() { whole };
             // When splitting, ledgers whose four figures are all zero are dropped.
             var ledgers = p.Ledgers.Where(l =>
-                l.Opening != 0 || l.Debit != 0 || l.Credit != 0 || l.Closing != 0).ToList();
+                Str(l.Name).Length > 0 && (l.Opening != 0 || l.Debit != 0 || l.Credit != 0 || l.Closing != 0)).ToList();
             var parts = new List<JsonObject>();
             // The count cap is set high, so the byte cap usually decides where pieces split.
             foreach (var batch in Batches(ledgers.Select(l => (JsonNode)new JsonObject {
