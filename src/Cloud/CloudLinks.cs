@@ -80,10 +80,11 @@ public sealed class CloudLinks
                 // When the protected blob cannot be read, the plain field is the fallback.
                 // ProtectedFor records which key the blob already holds, so Save does not encrypt
                 // it again.
-                l.ApiKey = _box.Unprotect(l.ProtectedApiKey, KeyPurpose) ?? l.PlainApiKey;
+                var fromBlob = _box.Unprotect(l.ProtectedApiKey, KeyPurpose);
+                l.ApiKey = fromBlob ?? l.PlainApiKey;
                 if (l.ApiKey == null)
                     l.LastError = "This PC’s key for the company could not be read (another Windows user?). Connect the company again.";
-                else l.ProtectedFor = l.ApiKey;
+                else if (fromBlob != null) l.ProtectedFor = l.ApiKey;
             }
             else
             {

@@ -283,5 +283,12 @@ public class CloudJobTests
         Assert.DoesNotContain("zk_plain", text);
         Assert.True(new Engine(home).Cloud.IsLinked("k1"));
         Assert.Equal("zk_plain", new Engine(home).Cloud.Links["k1"].ApiKey);
+
+        // A blob from another key ring can't be read here; its plain copy still holds the key.
+        using var other = new TempHome();
+        var blob = new SecretBox(other).Protect("zk_two", "connector-key");
+        File.WriteAllText(Path.Combine(home, "links.json"), $$$"""{"k2":{"apiKey":"zk_two","apiKeyProtected":"{{{blob}}}","tallyName":"B"}}""");
+        new Engine(home).Cloud.MigrateKeys();
+        Assert.Equal("zk_two", new Engine(home).Cloud.Links["k2"].ApiKey);
     }
 }
