@@ -182,10 +182,10 @@ public sealed class Engine
             // Under one lock the caller either joins the running read, skips, or starts one, so
             // two callers can't both start a read.
             lock (_checkLock)
-                if (_check != null) { read = _check; fresh = false; }
+                if (_check != null && !_check.IsCompleted) { read = _check; fresh = false; }
                 else if (!force && SyncRunning && DateTime.UtcNow - _lastCheck < TimeSpan.FromMilliseconds(SyncCheckEveryMs))
                     break;
-                else { _check = read = CheckTallyOnceAsync(); fresh = true; read.ContinueWith(_ => { lock (_checkLock) _check = null; }, TaskScheduler.Default); }
+                else { _check = read = CheckTallyOnceAsync(); fresh = true; read.ContinueWith(t => { lock (_checkLock) if (_check == t) _check = null; }, TaskScheduler.Default); }
             await read;
             // A forced caller that only joined a reading already under way
             // looks again, a few times at most, so a refresh can't spin forever.
@@ -393,27 +393,35 @@ public sealed class Engine
                 // so a cut-short check runs again next time.
                 if (got.CheckCompleted)
                 {
-                    // The record is created if the company has none yet.
-                    var kept = Settings.Companies.TryGetValue(key, out var record) ? record : Settings.Companies[key] = new();
-                    kept.ManifestCheckedAt = DateTime.UtcNow.ToString("o");
-                    // Only the ask that was pending when this pass began is
-                    // closed; one that arrived while it ran stays pending.
-                    if (askedFor != null && kept.ReconcilePending == askedFor)
+                    var closed = false;
+                    lock (_settingsLock)
                     {
-                        kept.ReconcileDone = askedFor; kept.ReconcilePending = null;
-                        Note("info", $"{c.Name}: every month checked with Tally; ZenviVo removes what was deleted there.");
+                        // The record is created if the company has none yet.
+                        var kept = Settings.Companies.TryGetValue(key, out var record) ? record : Settings.Companies[key] = new();
+                        kept.ManifestCheckedAt = DateTime.UtcNow.ToString("o");
+                        // Only the ask that was pending when this pass began is
+                        // closed; one that arrived while it ran stays pending.
+                        if (askedFor != null && kept.ReconcilePending == askedFor)
+                        {
+                            kept.ReconcileDone = askedFor; kept.ReconcilePending = null;
+                            closed = true;
+                        }
+                        // A failed write is ignored; the in-memory values still hold until the next
+                        // successful save.
+                        try { WriteJson(_settingsFile, Settings); } catch { }
                     }
-                    // A failed write is ignored; the in-memory values still hold until the next
-                    // successful save.
-                    try { WriteJson(_settingsFile, Settings); } catch { }
+                    if (closed) Note("info", $"{c.Name}: every month checked with Tally; ZenviVo removes what was deleted there.");
                 }
                 if (reread)
                 {
                     // Only once that pass has finished: if the company failed
                     // halfway, the mark stayed unset and the pass runs again.
-                    var s2 = Settings.Companies.TryGetValue(key, out var ss) ? ss : Settings.Companies[key] = new();
-                    s2.HistoryVersion = 5;
-                    try { WriteJson(_settingsFile, Settings); } catch { }
+                    lock (_settingsLock)
+                    {
+                        var s2 = Settings.Companies.TryGetValue(key, out var ss) ? ss : Settings.Companies[key] = new();
+                        s2.HistoryVersion = 5;
+                        try { WriteJson(_settingsFile, Settings); } catch { }
+                    }
                 }
                 Note("ok", $"{c.Name}: {got.Ledgers} ledgers, {got.StockItems} items, {got.Vouchers:N0} vouchers saved ({(int)(DateTime.UtcNow - started).TotalSeconds}s).");
             }
@@ -472,9 +480,12 @@ public sealed class Engine
     {
         // This edits Settings in place and writes it directly, skipping SaveSettings' copy and
         // checks; write errors are ignored.
-        if (!Settings.Companies.TryGetValue(key, out var s)) Settings.Companies[key] = s = new();
-        s.LastError = lastError;
-        try { WriteJson(_settingsFile, Settings); } catch { }
+        lock (_settingsLock)
+        {
+            if (!Settings.Companies.TryGetValue(key, out var s)) Settings.Companies[key] = s = new();
+            s.LastError = lastError;
+            try { WriteJson(_settingsFile, Settings); } catch { }
+        }
     }
 
     public void ScheduleTick()
@@ -507,35 +518,40 @@ public sealed class Engine
 
     // ------- settings -------
 
+    readonly object _settingsLock = new();
+
     public void SaveSettings(Action<Settings> patch)
     {
-        // Work on a copy and swap it in only once everything checks out; a
-        // bad value left half-applied is the worst kind of save.
-        var next = JsonSerializer.Deserialize<Settings>(JsonSerializer.Serialize(Settings, Json), Json)!;
-        // Remembered to tell whether the connection to the accounting program must be checked
-        // again.
-        var before = (next.TallyHost, next.TallyPort);
-        patch(next);
-        if (next.TallyPort is < 1 or > 65535) throw new ArgumentException("The Tally port must be a number between 1 and 65535.");
-        // Negative intervals become 0, which disables scheduled syncs.
-        next.SyncEveryMin = Math.Max(0, next.SyncEveryMin);
-        // A blank host falls back to the loopback address.
-        next.TallyHost = string.IsNullOrWhiteSpace(next.TallyHost) ? "127.0.0.1" : next.TallyHost.Trim();
-        if (next.CashflowServer != null)
+        lock (_settingsLock)
         {
-            var s = next.CashflowServer.Trim().TrimEnd('/');
-            // Public servers are https. Plain http is only for running your own
-            // copy on this machine for development — not a server anyone reaches.
-            if (s.Length > 0 && !Regex.IsMatch(s, @"^https://[^\s/]+") && !Regex.IsMatch(s, @"^http://(127\.0\.0\.1|localhost)(:\d+)?(/|$)"))
-                throw new ArgumentException("The ZenviVo address must start with https://");
-            // An empty or built-in address is stored as null, meaning "use the default".
-            next.CashflowServer = s.Length == 0 || IsDefaultServer(s) ? null : s;
+            // Work on a copy and swap it in only once everything checks out; a
+            // bad value left half-applied is the worst kind of save.
+            var next = JsonSerializer.Deserialize<Settings>(JsonSerializer.Serialize(Settings, Json), Json)!;
+            // Remembered to tell whether the connection to the accounting program must be checked
+            // again.
+            var before = (next.TallyHost, next.TallyPort);
+            patch(next);
+            if (next.TallyPort is < 1 or > 65535) throw new ArgumentException("The Tally port must be a number between 1 and 65535.");
+            // Negative intervals become 0, which disables scheduled syncs.
+            next.SyncEveryMin = Math.Max(0, next.SyncEveryMin);
+            // A blank host falls back to the loopback address.
+            next.TallyHost = string.IsNullOrWhiteSpace(next.TallyHost) ? "127.0.0.1" : next.TallyHost.Trim();
+            if (next.CashflowServer != null)
+            {
+                var s = next.CashflowServer.Trim().TrimEnd('/');
+                // Public servers are https. Plain http is only for running your own
+                // copy on this machine for development — not a server anyone reaches.
+                if (s.Length > 0 && !Regex.IsMatch(s, @"^https://[^\s/]+") && !Regex.IsMatch(s, @"^http://(127\.0\.0\.1|localhost)(:\d+)?(/|$)"))
+                    throw new ArgumentException("The ZenviVo address must start with https://");
+                // An empty or built-in address is stored as null, meaning "use the default".
+                next.CashflowServer = s.Length == 0 || IsDefaultServer(s) ? null : s;
+            }
+            Settings = next;
+            Directory.CreateDirectory(Home);
+            WriteJson(_settingsFile, Settings);
+            // Forced so that a sync in progress can't delay the check of the new address.
+            if ((next.TallyHost, next.TallyPort) != before) CheckTallyAsync(true);
         }
-        Settings = next;
-        Directory.CreateDirectory(Home);
-        WriteJson(_settingsFile, Settings);
-        // Forced so that a sync in progress can't delay the check of the new address.
-        if ((next.TallyHost, next.TallyPort) != before) CheckTallyAsync(true);
         Changed();
     }
 

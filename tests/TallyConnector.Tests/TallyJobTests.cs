@@ -28,8 +28,8 @@ public class TallyJobTests
         Assert.True(Noted(e, "Connected to TallyPrime at 127.0.0.1:" + rig.TallyPort + " — 1 company open."));
 
         rig.OpenCopy("Second Co", "guid-second");
-        // A refresh that arrives while the last read is still being let go joins it, so ask again.
-        Assert.True(await Net.Until(() => { e.RefreshCompaniesAsync().Wait(); return e.TallyCompanies.Count == 2; }));
+        await e.RefreshCompaniesAsync();
+        Assert.Equal(2, e.TallyCompanies.Count);
         Assert.True(Noted(e, "Company opened in Tally: Second Co — not connected to ZenviVo yet."));
 
         rig.Tally!.Dispose();
