@@ -175,6 +175,7 @@ public static partial class LocalStore
             var from = VoucherStart(company.BooksFrom, now, have, history);
             // Starts at the saved watermark, so it can only rise during this sync.
             long maxAlter = state.AlterId ?? 0;
+            var changedUnchecked = false;
             if (history == History.Incremental)
             {
                 // Skipped when ChangedSinceFrom gives null, meaning there is no watermark and
@@ -199,7 +200,9 @@ public static partial class LocalStore
                     }
                     catch (Exception e) when (e is not OperationCanceledException)
                     {
-                        // A failure here only means changed months are not read again this time.
+                        // A failure here only means changed months are not read again this time,
+                        // and the watermark stays where it was so a later sync looks again.
+                        changedUnchecked = true;
                         say?.Invoke($"  (changed vouchers not checked: {e.Message})");
                     }
             }
@@ -252,7 +255,7 @@ public static partial class LocalStore
 
             // Written straight away: the next sync reads AlterId to decide what changed,
             // and an interrupted sync must still leave that watermark behind.
-            state.AlterId = maxAlter;
+            if (!changedUnchecked) state.AlterId = maxAlter;
             Write("state.json", state);
 
             // A read that got no voucher ids in any month, where vouchers were saved before,
@@ -324,7 +327,7 @@ public static partial class LocalStore
                         foreach (var (a, b) in again)
                             await ReadVouchersAsync(company.Name, IsoOf(a), IsoOf(b), o, onMonth, saveRaw, ct, baseTypes);
                         // Saved again because the re-read may have raised the watermark.
-                        state.AlterId = maxAlter;
+                        if (!changedUnchecked) state.AlterId = maxAlter;
                         Write("state.json", state);
                         // Balances are re-read from the earliest month read again.
                         var earliest = IsoOf(again.Min(a => a.From));

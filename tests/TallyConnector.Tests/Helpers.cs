@@ -1,6 +1,7 @@
 // Shared test helpers: a throwaway home folder and free loopback ports.
 using System.Net;
 using System.Net.Sockets;
+using System.Text;
 
 namespace TallyConnector.Tests;
 
@@ -27,6 +28,28 @@ public static class Net
     {
         for (var t = 0; t < ms; t += 100) { if (ok()) return true; await Task.Delay(100); }
         return ok();
+    }
+
+    /// <summary>A one-route HTTP server whose answer is worked out per request from its bytes.</summary>
+    public static HttpListener Scripted(int port, Func<byte[], string> answer)
+    {
+        var l = new HttpListener();
+        l.Prefixes.Add($"http://127.0.0.1:{port}/");
+        l.Start();
+        _ = Task.Run(async () =>
+        {
+            while (l.IsListening)
+            {
+                HttpListenerContext c;
+                try { c = await l.GetContextAsync(); } catch { break; }
+                using var ms = new MemoryStream();
+                c.Request.InputStream.CopyTo(ms);
+                var b = Encoding.UTF8.GetBytes(answer(ms.ToArray()));
+                c.Response.OutputStream.Write(b);
+                c.Response.Close();
+            }
+        });
+        return l;
     }
 }
 

@@ -71,6 +71,23 @@ public class TallyJobTests
         var read = LocalStore.ReadJson<List<Voucher>>(Path.Combine(dir, "vouchers", "20260601.json"))!;
         Assert.Equal(590, Assert.Single(read).Lines.Single(l => l.Ledger == "Sales").Amount);
         Assert.Equal(4, LocalStore.ReadJson<LocalStore.SyncState>(Path.Combine(dir, "state.json"))!.AlterId);
+
+        // A sync whose changed-since read fails still reads the latest months, yet keeps the
+        // watermark, so the next sync finds an August change made before them.
+        foreach (var (id, date) in new[] { ("w2", "20260810"), ("w3", "20261210") })
+            Assert.True((await TallyWriter.ImportAsync(new WriteVoucher { Id = id, VoucherType = "Sales", Date = date, Party = "Acme Stores", Kind = "sales",
+                Lines = [new() { Ledger = "Acme Stores", Amount = -100 }, new() { Ledger = "Sales", Amount = 100 }] }, "Sample Traders", e.Opts)).Ok);
+        using var http = new HttpClient();
+        var proxyPort = Net.FreePort();
+        using var proxy = Net.Scripted(proxyPort, b => TallyClient.DecodeAnswer(b).Contains("BH Changed")
+            ? "<ENVELOPE><LINEERROR>Busy</LINEERROR></ENVELOPE>"
+            : TallyClient.DecodeAnswer(http.PostAsync($"http://127.0.0.1:{rig.TallyPort}/", new ByteArrayContent(b)).Result.Content.ReadAsByteArrayAsync().Result));
+        e.SaveSettings(s => s.TallyPort = proxyPort);
+        await SyncAndWait(e);
+        Assert.Equal(2, LocalStore.ReadJson<List<Voucher>>(Path.Combine(dir, "vouchers", "20261201.json"))!.Count);
+        e.SaveSettings(s => s.TallyPort = rig.TallyPort);
+        await SyncAndWait(e);
+        Assert.Single(LocalStore.ReadJson<List<Voucher>>(Path.Combine(dir, "vouchers", "20260801.json"))!);
     }
 
     [Fact]

@@ -8,28 +8,6 @@ namespace TallyConnector.Tests;
 
 public class TallyRuleTests
 {
-    /// <summary>A one-route HTTP server whose answer is worked out per request from its bytes.</summary>
-    static HttpListener Scripted(int port, Func<byte[], string> answer)
-    {
-        var l = new HttpListener();
-        l.Prefixes.Add($"http://127.0.0.1:{port}/");
-        l.Start();
-        _ = Task.Run(async () =>
-        {
-            while (l.IsListening)
-            {
-                HttpListenerContext c;
-                try { c = await l.GetContextAsync(); } catch { break; }
-                using var ms = new MemoryStream();
-                c.Request.InputStream.CopyTo(ms);
-                var b = Encoding.UTF8.GetBytes(answer(ms.ToArray()));
-                c.Response.OutputStream.Write(b);
-                c.Response.Close();
-            }
-        });
-        return l;
-    }
-
     [Fact]
     public void AnswersDecodeFromUtf16WithOrWithoutBomAndFromUtf8()
     {
@@ -43,7 +21,7 @@ public class TallyRuleTests
     {
         var port = Net.FreePort();
         var sent = new List<bool>();
-        using var l = Scripted(port, b => { var u16 = b.Length > 1 && b[0] == 0xFF; lock (sent) sent.Add(u16); return u16 ? " " : "<ENVELOPE><COLLECTION><GROUP NAME=\"G\"><GUID>1</GUID></GROUP></COLLECTION></ENVELOPE>"; });
+        using var l = Net.Scripted(port, b => { var u16 = b.Length > 1 && b[0] == 0xFF; lock (sent) sent.Add(u16); return u16 ? " " : "<ENVELOPE><COLLECTION><GROUP NAME=\"G\"><GUID>1</GUID></GROUP></COLLECTION></ENVELOPE>"; });
         try
         {
             TallyClient.Utf16Requests = true;
@@ -60,14 +38,14 @@ public class TallyRuleTests
     public async Task ARefusedFetchIsAskedAgainWithTheBasicFields()
     {
         var port = Net.FreePort();
-        using var l = Scripted(port, b => TallyClient.DecodeAnswer(b).Contains("ISREVENUE")
+        using var l = Net.Scripted(port, b => TallyClient.DecodeAnswer(b).Contains("ISREVENUE")
             ? "<ENVELOPE><LINEERROR>Unknown field ISREVENUE</LINEERROR></ENVELOPE>"
             : "<ENVELOPE><COLLECTION><GROUP NAME=\"Sundry Debtors\"><GUID>g1</GUID><_PRIMARYGROUP>Current Assets</_PRIMARYGROUP></GROUP></COLLECTION></ENVELOPE>");
         var g = Assert.Single(await TallyClient.ReadGroupsAsync("C", new TallyOptions("127.0.0.1", port), null, null));
         Assert.Equal(("Sundry Debtors", "Current Assets", null), (g.Name, g.PrimaryGroup, g.IsRevenue));
         // The changed-voucher read treats a refusal as a failure, never as "nothing changed".
         var other = Net.FreePort();
-        using var refuse = Scripted(other, _ => "<ENVELOPE><LINEERROR>No</LINEERROR></ENVELOPE>");
+        using var refuse = Net.Scripted(other, _ => "<ENVELOPE><LINEERROR>No</LINEERROR></ENVELOPE>");
         await Assert.ThrowsAsync<InvalidDataException>(() => TallyClient.ReadChangedSinceAsync("C", "2026-04-01", "2026-12-18", 5, new TallyOptions("127.0.0.1", other)));
         Assert.Throws<InvalidDataException>(() => TallyClient.ParseVoucherIds("<ENVELOPE><LINEERROR>x</LINEERROR></ENVELOPE>"));
         Assert.Throws<InvalidDataException>(() => TallyClient.ParseVoucherIds("<html>busy</html>"));
