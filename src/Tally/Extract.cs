@@ -149,11 +149,10 @@ public static class Extract
 		LastSales? lastSales = null;
 		try
 		{
-			// This catch has no filter, so a cancellation here is reported and the read carries
-			// on.
+			// Like the other catches, this one lets cancellation through, so the read stops.
 			lastSales = await TallyClient.ReadLastSalesAsync(company.Name, o, raw, ct);
 		}
-		catch (Exception e)
+		catch (Exception e) when (e is not OperationCanceledException)
 		{
 			say?.Invoke($"  (could not read it: {e.Message} — the invoice series can be set by hand)");
 		}
