@@ -438,7 +438,7 @@ namespace TallyConnector.Core.Tally
                     // Counts every GST unit found, not only the one chosen.
                     company.Registrations = gstUnits.Count;
                 }
-                catch
+                catch when (!ct.IsCancellationRequested)
                 {
                     // The tax units only fill gaps; the company stands without them.
                 }
