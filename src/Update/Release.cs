@@ -223,7 +223,7 @@ public static class Release
         return new Manifest(
             m["app"]?.ToString() ?? "", m["version"]?.ToString() ?? "",
             m["file"]?.ToString() ?? "", m["sha256"]?.ToString() ?? "",
-            (long?)m["size"] ?? 0, m["publishedAt"]?.ToString(),
+            m["size"] is JsonValue szv && szv.TryGetValue<long>(out var sz) ? sz : 0, m["publishedAt"]?.ToString(),
             m["notes"]?.ToString(), m["signature"]!.ToString());
     }
 
