@@ -57,6 +57,7 @@ public sealed class Updater(Engine engine, string version, string dir, bool canA
 	/// blocks later ones.
 	/// </summary>
 	private bool _busy;
+	private readonly object _gate = new();
 
 	private Manifest? _latest;
 	private string? _checkedAt;
@@ -119,8 +120,11 @@ public sealed class Updater(Engine engine, string version, string dir, bool canA
 	public async Task<UpdateView> CheckAsync(bool manual = false)
 	{
 		// A check already in progress answers with the current view rather than waiting for it.
-		if (_busy) return View();
-		_busy = true;
+		lock (_gate)
+		{
+			if (_busy) return View();
+			_busy = true;
+		}
 		try
 		{
 			Set("checking", clearError: true);
