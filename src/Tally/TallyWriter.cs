@@ -1340,9 +1340,9 @@ namespace TallyConnector.Core.Tally
             }
             // The order list becomes the reference only when OrderLinkAsNarration is on and the
             // request has no reference. Otherwise Head uses the request's own reference.
-            var refereceKey = OrderLinkAsNarration && string.IsNullOrWhiteSpace(v.Reference) && lineOrders.Count > 0 ? string.Join(", ", lineOrders) : null;
+            var orderReference = OrderLinkAsNarration && string.IsNullOrWhiteSpace(v.Reference) && lineOrders.Count > 0 ? string.Join(", ", lineOrders) : null;
             var x = new StringBuilder();
-            Head(x, v, type, "Invoice Voucher View", narration, refereceKey);
+            Head(x, v, type, "Invoice Voucher View", narration, orderReference);
             x.Append("<PARTYLEDGERNAME>" + E(party) + "</PARTYLEDGERNAME><PARTYNAME>" + E(party) + "</PARTYNAME>");
             x.Append("<VCHENTRYMODE>Item Invoice</VCHENTRYMODE><PERSISTEDVIEW>Invoice Voucher View</PERSISTEDVIEW><ISINVOICE>No</ISINVOICE>");
             // Ledger lines without a name are skipped. The rest follow VoucherXml's sign rule but
