@@ -1,4 +1,5 @@
-// J10-J16 and J19 against the cloud and Tally stand-ins, through Engine, CloudLinks and Account.
+// Sign-in, account upkeep, connecting, upload, write-back and key migration against the cloud
+// and Tally stand-ins, through Engine, CloudLinks and Account.
 using System.Net;
 using System.Text.Json;
 using System.Text.Json.Nodes;

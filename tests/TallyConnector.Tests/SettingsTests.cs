@@ -1,4 +1,4 @@
-// J18 and the secret store: SaveSettings' rules, and SecretBox.
+// Settings and the secret store: SaveSettings' rules, and SecretBox.
 using System.Text.Json;
 using TallyConnector.Core;
 

@@ -1,4 +1,4 @@
-// J1-J4: the program's start as users run it, and its local control endpoint.
+// The program's start as users run it, and its local control endpoint.
 using System.Diagnostics;
 using System.Net;
 using System.Text.Json;

@@ -1,4 +1,5 @@
-// J5-J9, J16's import and J17 against the Tally stand-in, through Engine as the start joins it.
+// The connection check, company rows, syncs, the month check, imports and pausing against the
+// Tally stand-in, through Engine as the start joins it.
 using System.Text.Json;
 using TallyConnector.Core;
 using TallyConnector.Core.Store;
@@ -55,7 +56,7 @@ public class TallyJobTests
         Assert.Equal(3, LocalStore.ReadJson<LocalStore.SyncState>(Path.Combine(dir, "state.json"))!.AlterId);
         Assert.True(Noted(e, "Sample Traders: 4 ledgers, 1 items, 3 vouchers saved"));
 
-        // J9: the first sync checks every month; only the latest manifest is final.
+        // The first sync checks every month; only the latest manifest is final.
         var manifests = Directory.GetFiles(Path.Combine(dir, "manifests")).Order().Select(f => LocalStore.ReadJson<LocalStore.Manifest>(f)!).ToList();
         Assert.True(manifests.Count >= 2);
         Assert.True(manifests[^1].Final);

@@ -1,4 +1,4 @@
-// J20: the update check against the cloud stand-in, with a release signed by a key the test makes.
+// The update check against the cloud stand-in, with a release signed by a key the test makes.
 using System.Security.Cryptography;
 using System.Text;
 using System.Text.Json.Nodes;
