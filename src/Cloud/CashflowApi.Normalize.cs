@@ -276,7 +276,7 @@ namespace TallyConnector.Core.Cloud {
             for (int i = 0; i < parts.Count; i++) {
                 var body = new JsonObject {
                     ["batchId"] = $"ledgers-{i + 1}-of-{parts.Count}",
-                    ["ledgers"] = new JsonArray(parts[i].Select(x => (JsonNode)JsonNode.Parse(x.ToJsonString())).ToArray()),
+                    ["ledgers"] = new JsonArray(parts[i].Select(x => JsonNode.Parse(x.ToJsonString())).ToArray()),
                     ["groups"] = JsonNode.Parse(groups.ToJsonString()), ["groupsComplete"] = groups.Count > 0 };
                 // Stock, cost, godown and company data go only in the first batch.
                 if (i == 0) AddFirstBatch(body, masters);

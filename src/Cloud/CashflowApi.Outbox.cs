@@ -92,7 +92,7 @@ namespace TallyConnector.Core.Cloud {
                 // The batchId is built from the month and the 1-based batch number.
                 var body = new JsonObject {
                     ["batchId"] = $"vouchers-{month}-{i + 1}",
-                    ["vouchers"] = new JsonArray(parts[i].Select(x => (JsonNode)JsonNode.Parse(x.ToJsonString())).ToArray()) };
+                    ["vouchers"] = new JsonArray(parts[i].Select(x => JsonNode.Parse(x.ToJsonString())).ToArray()) };
                 // The tail is copied into the last batch only; reparsing detaches it from the
                 // shared tail object.
                 if (i == parts.Count - 1) foreach (var kv in tail) body[kv.Key] = JsonNode.Parse(kv.Value.ToJsonString());

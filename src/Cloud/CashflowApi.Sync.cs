@@ -59,9 +59,8 @@ namespace TallyConnector.Core.Cloud {
             var parts = new List<(string Key, JsonObject Body)>();
             foreach (var (key, arr, names) in lists) {
                 // Ledgers and stock items are listed by guid, stock groups and units by name.
-                var xs = new JsonObject { [arr] = new JsonArray(names.Select(v => (JsonNode)v).ToArray()) };
-                xs["count"] = names.Count;
-                var o = xs;
+                var o = new JsonObject { [arr] = new JsonArray(names.Select(v => (JsonNode)v).ToArray()) };
+                o["count"] = names.Count;
                 // A list is left out when it has too many entries or its body alone is over the
                 // byte cap.
                 if (names.Count > MaxMasterManifestEntries || Encoding.UTF8.GetByteCount(o.ToJsonString(JsonCompact)) > MasterManifestBytes)
