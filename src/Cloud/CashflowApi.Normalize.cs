@@ -279,7 +279,7 @@ namespace TallyConnector.Core.Cloud {
                     ["ledgers"] = new JsonArray(parts[i].Select(x => JsonNode.Parse(x.ToJsonString())).ToArray()),
                     ["groups"] = JsonNode.Parse(groups.ToJsonString()), ["groupsComplete"] = groups.Count > 0 };
                 // Stock, cost, godown and company data go only in the first batch.
-                if (i == 0) AddFirstBatch(body, masters);
+                if (i == 0) foreach (var kv in extras) body[kv.Key] = JsonNode.Parse(kv.Value.ToJsonString());
                 var r = await CallAsync(server, "/tally/ingest/ledgers", "POST", body.ToJsonString(JsonCompact), null, apiKey, 180_000, ct);
                 // Results from all batches are added together; an exception from any batch stops
                 // the remaining ones.
