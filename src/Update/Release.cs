@@ -237,9 +237,8 @@ public static class Release
             || !Regex.IsMatch(mf.Version, @"^\d+\.\d+\.\d+$")
             || !Regex.IsMatch(mf.File, @"^TallyConnector-\d+\.\d+\.\d+\.exe$")) return false;
         // The hash must be exactly 64 lowercase hex characters, and the size must be positive.
+        // Parse reads a size that is not a whole number, such as 1.5, as 0, so it fails here.
         if (!Regex.IsMatch(mf.Sha256, @"^[0-9a-f]{64}$") || mf.Size <= 0) return false;
-        // Size must be a JSON value readable as a long, so a value such as 1.5 fails.
-        if (m["size"] is not JsonValue sv || !sv.TryGetValue<long>(out _)) return false;
         try
         {
             // Invalid base64 in the key or signature throws FormatException, which becomes false.
